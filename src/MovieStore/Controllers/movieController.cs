@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+using myMovieStore.Models;
+
+namespace MovieStore.Controllers
+{
+    public class movieController : Controller
+    {
+        IUserRepository adR;IMovieRepository mvR;
+        public movieController(IUserRepository user,IMovieRepository mv)
+        {
+            adR = user; mvR = mv;
+        }
+        public ActionResult home()
+        {
+            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+
+            viewModel vm = new viewModel();
+
+            List<StoreMovy> obj = dbRef.StoreMovies.Where(x => x.Released_Year <= 2015).ToList();
+            List<StoreMovy> obj2 = dbRef.StoreMovies.Where(x => x.Released_Year == 2015).ToList();
+
+            vm.LatestMovies = obj;
+            vm.upcoming = obj2;
+
+            return View(vm);
+
+            
+        }
+        [HttpPost]
+        public ActionResult search(StoreMovy s)
+        {
+            string N = s.MovieName;
+            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            return View();
+        }
+        [HttpPost]
+        public ActionResult searchedMovie()
+        {
+            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            string searchedMovie=Request["searchName"];
+            var result = dbRef.StoreMovies.First(x => x.MovieName == searchedMovie);
+            return View(result);
+        }
+        public ActionResult watchingMovie(int id)
+        {
+            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            var movieWatching = new StoreMovy();
+
+            movieWatching = dbRef.StoreMovies.First(x => x.Id == id);
+
+            return View(movieWatching);
+        }
+        public ActionResult getmovie()
+        {
+            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            viewModel vm = new viewModel();
+            int year = int.Parse(Request["year"]);
+            String category = Request["h"];
+
+            List<StoreMovy> obj = dbRef.StoreMovies.Where(x => x.Released_Year == year && x.Genre==category).ToList();
+            List<StoreMovy> obj2 = dbRef.StoreMovies.Where(x => x.Released_Year == 2015 && x.Genre==category).ToList();
+
+             vm.LatestMovies = obj;
+             vm.upcoming = obj2;
+
+             return View(vm);
+        }
+     
+        public ActionResult UserLogin()
+        {
+            return View();
+        }
+        [HttpPost]
+        public ActionResult login(ClientSignUp loginInfo)
+        {
+            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            var xyz = dbRef.ClientSignUps.FirstOrDefault(x => x.Name == loginInfo.Name);
+
+            if (xyz != null)
+            {
+                if (xyz.Name == loginInfo.Name && xyz.Password == loginInfo.Password)
+                {
+                    return RedirectToAction("home");
+                }
+                else
+                {
+                    return RedirectToAction("UserSignUp");
+                }
+            }
+            else
+            {
+                return RedirectToAction("UserSignUp");
+            }
+        }
+        public ActionResult UserSignUp()
+        {
+            return View();
+        }
+        [HttpPost]
+        public ActionResult SaveUser(ClientSignUp ad)
+        {
+            HttpPostedFileBase photo = Request.Files[0];
+            string photoName = Path.GetFileName(photo.FileName);
+            photo.SaveAs(Server.MapPath("~/ProfilePics/" + photoName));
+            string path = "/ProfilePics/" + photoName;
+            ad.Profile_Pic = path;
+            adR.save(ad);
+            return RedirectToAction("UserLogin");
+        }
+        
+    }
+}

@@ -1,0 +1,21 @@
+using System.Web;
+
+namespace myMovieStore.Models
+{
+    public class AdminRepository :IAdminRepository
+    {
+
+        public void save(AdminSignUp ad)
+        {
+            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            dbRef.AdminSignUps.Add(ad);
+            dbRef.SaveChanges();
+        }
+    }
+
+    public interface IAdminRepository
+    {
+        void save(AdminSignUp ad);
+    }
+
+}
