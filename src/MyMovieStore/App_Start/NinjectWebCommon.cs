@@ -47,6 +47,7 @@ namespace myMovieStore.App_Start
                 kernel.Bind<IHttpModule>().To<HttpApplicationInitializationHttpModule>();
 
                 RegisterServices(kernel);
+                System.Web.Mvc.DependencyResolver.SetResolver(t => kernel.TryGet(t), t => kernel.GetAll(t));
                 return kernel;
             }
             catch
