@@ -1,0 +1,1 @@
+<%@ Application Inherits="myMovieStore.MvcApplication" Language="C#" %>
