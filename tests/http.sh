@@ -4,7 +4,7 @@ cd "$(dirname "$0")/.."
 ./start.sh > /tmp/moviestore-start.log 2>&1 || { cat /tmp/moviestore-start.log; exit 1; }
 site=src/MyMovieStore url=127.0.0.1:8080 n=$(date +%s) tmp=$(mktemp -d)
 sql() { mysql -N MovieStoreDB -e "$1"; }
-to() { curl -s -o /dev/null -w '%{redirect_url}' "$@"; }
+to() { curl -s -b ${jar:-$tmp/jar} -c ${jar:-$tmp/jar} -o /dev/null -w '%{redirect_url}' "$@"; }
 upload() { # name year genre [bytes]
     head -c ${4:-1000} /dev/urandom > $tmp/$1.mp4; echo image $1 > $tmp/$1.png
     to -F MovieName=$1 -F Released_Year=$2 -F Producer_Name=P$1 -F Genre=$3 -F Actors=A$1 \
@@ -14,30 +14,38 @@ latest() { curl -s "$url/$1" | sed -n '/Latest/,/Upcoming/p'; }
 upcoming() { curl -s "$url/$1" | sed -n '/Upcoming/,$p'; }
 
 customer_signup() {
-    echo photo > $tmp/c$n.png
-    [ "$(to -F Name=c$n -F Email_Id=c@x -F Password=pw -F photo=@$tmp/c$n.png $url/movie/SaveUser)" = http://$url/movie/UserLogin ] &&
-    [ "$(sql "select Profile_Pic from ClientSignUp where Name='c$n' and Password='pw'")" = /ProfilePics/c$n.png ] &&
-    cmp -s $tmp/c$n.png $site/ProfilePics/c$n.png
+    echo photo > $tmp/p.png
+    [ "$(to -F Name=c$n -F Email_Id=c@x -F Password=pw -F photo=@$tmp/p.png $url/movie/SaveUser)" = http://$url/movie/UserLogin ] &&
+    pic=$(sql "select Profile_Pic from ClientSignUp where Name='c$n' and Password<>'pw'") && cmp -s $tmp/p.png $site$pic &&
+    echo other > $tmp/p.png && to -F Name=d$n -F photo=@$tmp/p.png $url/movie/SaveUser > /dev/null && ! cmp -s $tmp/p.png $site$pic &&
+    [ "$(to -F Name=e$n -F Password=pw -F 'photo=@/dev/null;filename=' $url/movie/SaveUser)" = http://$url/movie/UserLogin ]
 }
 customer_login() {
     [ "$(to -d "Name=c$n&Password=pw" $url/movie/login)" = http://$url/movie/home ] &&
     [ "$(to -d "Name=c$n&Password=no" $url/movie/login)" = http://$url/movie/UserSignUp ] &&
     [ "$(to -d "Name=none$n&Password=pw" $url/movie/login)" = http://$url/movie/UserSignUp ]
 }
-admin_signup_login() {
+admin_signup_login() { # the first admin signs up freely; later ones only through an admin
+    sql "delete from AdminSignUp"
     [ "$(to -d "Name=a$n&Email_Id=a@x&Password=pw" $url/Admin/SaveAdmin)" = http://$url/Admin/AdminLogIn_SignUp ] &&
-    [ "$(sql "select Email_Id from AdminSignUp where Name='a$n'")" = a@x ] &&
-    [ "$(to -d "Name=a$n&Password=pw" $url/Admin/login)" = http://$url/Admin/UploadMovie ] &&
+    [ "$(sql "select Email_Id from AdminSignUp where Name='a$n' and Password<>'pw'")" = a@x ] &&
+    to -d "Name=b$n&Password=pw" $url/Admin/SaveAdmin > /dev/null && [ -z "$(sql "select Id from AdminSignUp where Name='b$n'")" ] &&
     [ "$(to -d "Name=a$n&Password=no" $url/Admin/login)" = http://$url/Admin/AdminLogIn_SignUp ] &&
-    [ "$(to -d "Name=none$n&Password=pw" $url/Admin/login)" = http://$url/Admin/AdminLogIn_SignUp ]
+    [ "$(to -d "Name=none$n&Password=pw" $url/Admin/login)" = http://$url/Admin/AdminLogIn_SignUp ] &&
+    [ "$(to -d "Name=a$n&Password=pw" $url/Admin/login)" = http://$url/Admin/UploadMovie ] &&
+    to -d "Name=b$n&Password=pw" $url/Admin/SaveAdmin > /dev/null && [ -n "$(sql "select Id from AdminSignUp where Name='b$n'")" ]
 }
 upload_movie() {
+    [ "$(jar=/dev/null upload x$n 2014 g)" = http://$url/Admin/AdminLogIn_SignUp ] && [ -z "$(sql "select Id from StoreMovies where MovieName='x$n'")" ] &&
     [ "$(upload m$n 2014 g$n 3000000)" = http://$url/Admin/UploadMovie ] &&
-    [ "$(sql "select path, image, Actors from StoreMovies where MovieName='m$n'")" = "/Movies/m$n.mp4	/ImagesOfMovies/m$n.png	Am$n" ] &&
-    cmp -s $tmp/m$n.mp4 $site/Movies/m$n.mp4 && cmp -s $tmp/m$n.png $site/ImagesOfMovies/m$n.png
+    read -r movie image actors <<< "$(sql "select path, image, Actors from StoreMovies where MovieName='m$n'")" &&
+    [ $actors = Am$n ] && cmp -s $tmp/m$n.mp4 $site$movie && cmp -s $tmp/m$n.png $site$image &&
+    to -F MovieName=t$n -F Released_Year=2014 -F movie=@$tmp/m$n.mp4 -F "image=@$tmp/m$n.png;filename=t.txt" $url/Admin/UploadFiles > /dev/null &&
+    [ -z "$(sql "select Id from StoreMovies where MovieName='t$n'")" ]
 }
 delete_movie() {
     upload d$n 2014 g > /dev/null; count=$(sql "select count(*) from StoreMovies")
+    jar=/dev/null to -d movieName=d$n $url/Admin/deleteAMovie > /dev/null && [ "$(sql "select count(*) from StoreMovies")" = $count ] &&
     [ "$(to -d movieName=none$n $url/Admin/deleteAMovie)" = http://$url/Admin/deleteMovie ] &&
     [ "$(sql "select count(*) from StoreMovies")" = $count ] &&
     to -d movieName=d$n $url/Admin/deleteAMovie > /dev/null && [ -z "$(sql "select Id from StoreMovies where MovieName='d$n'")" ]
@@ -55,10 +63,11 @@ getmovie_filters() {
 }
 search_finds() {
     curl -s -d searchName=m$n $url/movie/searchedMovie > $tmp/s
-    grep -q "m$n (2014)" $tmp/s && grep -q "Pm$n" $tmp/s && grep -q "Am$n" $tmp/s && grep -q /ImagesOfMovies/m$n.png $tmp/s
+    grep -q "m$n (2014)" $tmp/s && grep -q "Pm$n" $tmp/s && grep -q "Am$n" $tmp/s && grep -q "$(sql "select image from StoreMovies where MovieName='m$n'")" $tmp/s &&
+    curl -s -d searchName=none$n $url/movie/searchedMovie | grep -q "No movie has that name"
 }
 watching_plays() {
-    curl -s $url/movie/watchingMovie/$(sql "select Id from StoreMovies where MovieName='m$n'") | grep -q "<video src=\"/Movies/m$n.mp4\""
+    curl -s $url/movie/watchingMovie/$(sql "select Id from StoreMovies where MovieName='m$n'") | grep -q "<video src=\"$(sql "select path from StoreMovies where MovieName='m$n'")\""
 }
 pages_render() {
     for p in 'movie/UserSignUp name="photo"' 'movie/UserLogin action="/movie/login"' 'Admin/AdminLogIn_SignUp href="/Admin/AdminSignUp"' 'Admin/AdminSignUp action="/Admin/SaveAdmin"' 'Admin/Menu href="/Admin/deleteMovie"' \

@@ -39,14 +39,16 @@ namespace EAD_Proj1a.Controllers
         [HttpPost]
         public ActionResult UploadFiles(StoreMovy m)
         {
-            
+            if (Session["admin"] == null) return RedirectToAction("AdminLogIn_SignUp");
             HttpPostedFileBase file = Request.Files[0];
-            string fileName = Path.GetFileName(file.FileName);
+            string fileName = UploadName.For(file, UploadName.Videos);
+            if (fileName == null) return new HttpStatusCodeResult(400, "The movie must be a video file");
             string path = "/Movies/" + fileName;
             file.SaveAs(Server.MapPath("~/Movies/" + fileName));
             m.path = path;
             HttpPostedFileBase image = Request.Files[1];
-            string imageName = Path.GetFileName(image.FileName);
+            string imageName = UploadName.For(image, UploadName.Images);
+            if (imageName == null) return new HttpStatusCodeResult(400, "The poster must be an image file");
             image.SaveAs(Server.MapPath("~/ImagesOfMovies/" + imageName));
             string path2 = "/ImagesOfMovies/" + imageName;
             m.image = path2;
@@ -64,9 +66,9 @@ namespace EAD_Proj1a.Controllers
             if (xyz != null)
             {
 
-                if (xyz.Name == loginInfo.Name && xyz.Password == loginInfo.Password)
+                if (xyz.Name == loginInfo.Name && PasswordHash.Matches(xyz.Password, loginInfo.Password))
                 {
-                   
+                    Session["admin"] = xyz.Name;
                    
                      return RedirectToAction("UploadMovie");
                    
@@ -86,13 +88,16 @@ namespace EAD_Proj1a.Controllers
         [HttpPost]
         public ActionResult SaveAdmin(AdminSignUp ad)
         {
+            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            if (Session["admin"] == null && dbRef.AdminSignUps.Any()) return new HttpStatusCodeResult(403, "Only an admin can add an admin");
+            ad.Password = PasswordHash.Of(ad.Password);
             adR.save(ad);
             return RedirectToAction("AdminLogIn_SignUp");
         }
         [HttpPost]
         public ActionResult deleteAMovie()
         {
-            
+            if (Session["admin"] == null) return RedirectToAction("AdminLogIn_SignUp");
             MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
             string movieName = Request["movieName"];
             var xyz = dbRef.StoreMovies.FirstOrDefault(x => x.MovieName == movieName);

@@ -44,7 +44,7 @@ namespace MovieStore.Controllers
         {
             MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
             string searchedMovie=Request["searchName"];
-            var result = dbRef.StoreMovies.First(x => x.MovieName == searchedMovie);
+            var result = dbRef.StoreMovies.FirstOrDefault(x => x.MovieName == searchedMovie);
             return View(result);
         }
         public ActionResult watchingMovie(int id)
@@ -84,7 +84,7 @@ namespace MovieStore.Controllers
 
             if (xyz != null)
             {
-                if (xyz.Name == loginInfo.Name && xyz.Password == loginInfo.Password)
+                if (xyz.Name == loginInfo.Name && PasswordHash.Matches(xyz.Password, loginInfo.Password))
                 {
                     return RedirectToAction("home");
                 }
@@ -106,10 +106,15 @@ namespace MovieStore.Controllers
         public ActionResult SaveUser(ClientSignUp ad)
         {
             HttpPostedFileBase photo = Request.Files[0];
-            string photoName = Path.GetFileName(photo.FileName);
-            photo.SaveAs(Server.MapPath("~/ProfilePics/" + photoName));
-            string path = "/ProfilePics/" + photoName;
-            ad.Profile_Pic = path;
+            if (photo.ContentLength > 0)
+            {
+                string photoName = UploadName.For(photo, UploadName.Images);
+                if (photoName == null) return new HttpStatusCodeResult(400, "The photo must be an image file");
+                photo.SaveAs(Server.MapPath("~/ProfilePics/" + photoName));
+                string path = "/ProfilePics/" + photoName;
+                ad.Profile_Pic = path;
+            }
+            ad.Password = PasswordHash.Of(ad.Password);
             adR.save(ad);
             return RedirectToAction("UserLogin");
         }
