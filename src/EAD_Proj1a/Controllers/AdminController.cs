@@ -60,7 +60,7 @@ namespace EAD_Proj1a.Controllers
         [HttpPost]
         public ActionResult login(AdminSignUp loginInfo)
         {
-            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
 
             var xyz = dbRef.AdminSignUps.FirstOrDefault(x => x.Name == loginInfo.Name);
             if (xyz != null)
@@ -88,7 +88,7 @@ namespace EAD_Proj1a.Controllers
         [HttpPost]
         public ActionResult SaveAdmin(AdminSignUp ad)
         {
-            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
             if (Session["admin"] == null && dbRef.AdminSignUps.Any()) return new HttpStatusCodeResult(403, "Only an admin can add an admin");
             ad.Password = PasswordHash.Of(ad.Password);
             adR.save(ad);
@@ -98,7 +98,7 @@ namespace EAD_Proj1a.Controllers
         public ActionResult deleteAMovie()
         {
             if (Session["admin"] == null) return RedirectToAction("AdminLogIn_SignUp");
-            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
             string movieName = Request["movieName"];
             var xyz = dbRef.StoreMovies.FirstOrDefault(x => x.MovieName == movieName);
               if (xyz != null)

@@ -18,7 +18,7 @@ namespace MovieStore.Controllers
         }
         public ActionResult home()
         {
-            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
 
             viewModel vm = new viewModel();
 
@@ -36,29 +36,30 @@ namespace MovieStore.Controllers
         public ActionResult search(StoreMovy s)
         {
             string N = s.MovieName;
-            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
             return View();
         }
         [HttpPost]
         public ActionResult searchedMovie()
         {
-            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
             string searchedMovie=Request["searchName"];
             var result = dbRef.StoreMovies.FirstOrDefault(x => x.MovieName == searchedMovie);
             return View(result);
         }
         public ActionResult watchingMovie(int id)
         {
-            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
             var movieWatching = new StoreMovy();
 
-            movieWatching = dbRef.StoreMovies.First(x => x.Id == id);
+            movieWatching = dbRef.StoreMovies.FirstOrDefault(x => x.Id == id);
+            if (movieWatching == null) return HttpNotFound();
 
             return View(movieWatching);
         }
         public ActionResult getmovie()
         {
-            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
             viewModel vm = new viewModel();
             int year = int.Parse(Request["year"]);
             String category = Request["h"];
@@ -79,7 +80,7 @@ namespace MovieStore.Controllers
         [HttpPost]
         public ActionResult login(ClientSignUp loginInfo)
         {
-            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
             var xyz = dbRef.ClientSignUps.FirstOrDefault(x => x.Name == loginInfo.Name);
 
             if (xyz != null)

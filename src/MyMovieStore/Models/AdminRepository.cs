@@ -7,7 +7,7 @@ namespace myMovieStore.Models
 
         public void save(AdminSignUp ad)
         {
-            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
             dbRef.AdminSignUps.Add(ad);
             dbRef.SaveChanges();
         }

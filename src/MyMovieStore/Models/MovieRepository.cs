@@ -6,7 +6,7 @@ namespace myMovieStore.Models
     {
         public void saveMovie(StoreMovy m)
         {
-            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
             dbRef.StoreMovies.Add(m);
             dbRef.SaveChanges();
         }

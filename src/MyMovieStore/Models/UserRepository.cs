@@ -6,7 +6,7 @@ namespace myMovieStore.Models
     {
         public void save(ClientSignUp ad)
         {
-            MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
+            using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
             dbRef.ClientSignUps.Add(ad);
             dbRef.SaveChanges();
         }
