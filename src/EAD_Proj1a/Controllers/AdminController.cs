@@ -62,13 +62,13 @@ namespace EAD_Proj1a.Controllers
         {
             using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
 
-            var xyz = dbRef.AdminSignUps.FirstOrDefault(x => x.Name == loginInfo.Name);
-            if (xyz != null)
+            var admin = dbRef.AdminSignUps.FirstOrDefault(x => x.Name == loginInfo.Name);
+            if (admin != null)
             {
 
-                if (xyz.Name == loginInfo.Name && PasswordHash.Matches(xyz.Password, loginInfo.Password))
+                if (admin.Name == loginInfo.Name && PasswordHash.Matches(admin.Password, loginInfo.Password))
                 {
-                    Session["admin"] = xyz.Name;
+                    Session["admin"] = admin.Name;
                    
                      return RedirectToAction("UploadMovie");
                    
@@ -100,10 +100,10 @@ namespace EAD_Proj1a.Controllers
             if (Session["admin"] == null) return RedirectToAction("AdminLogIn_SignUp");
             using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
             string movieName = Request["movieName"];
-            var xyz = dbRef.StoreMovies.FirstOrDefault(x => x.MovieName == movieName);
-              if (xyz != null)
+            var movie = dbRef.StoreMovies.FirstOrDefault(x => x.MovieName == movieName);
+              if (movie != null)
               {
-                  dbRef.StoreMovies.Remove(xyz);
+                  dbRef.StoreMovies.Remove(movie);
                   dbRef.SaveChanges();
               }
               return RedirectToAction("deleteMovie");

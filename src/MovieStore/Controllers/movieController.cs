@@ -81,11 +81,11 @@ namespace MovieStore.Controllers
         public ActionResult login(ClientSignUp loginInfo)
         {
             using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
-            var xyz = dbRef.ClientSignUps.FirstOrDefault(x => x.Name == loginInfo.Name);
+            var client = dbRef.ClientSignUps.FirstOrDefault(x => x.Name == loginInfo.Name);
 
-            if (xyz != null)
+            if (client != null)
             {
-                if (xyz.Name == loginInfo.Name && PasswordHash.Matches(xyz.Password, loginInfo.Password))
+                if (client.Name == loginInfo.Name && PasswordHash.Matches(client.Password, loginInfo.Password))
                 {
                     return RedirectToAction("home");
                 }
