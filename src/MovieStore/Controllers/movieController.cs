@@ -11,10 +11,10 @@ namespace MovieStore.Controllers
 {
     public class movieController : Controller
     {
-        IUserRepository adR;IMovieRepository mvR;
+        IUserRepository usR;IMovieRepository mvR;
         public movieController(IUserRepository user,IMovieRepository mv)
         {
-            adR = user; mvR = mv;
+            usR = user; mvR = mv;
         }
         public ActionResult home()
         {
@@ -104,7 +104,7 @@ namespace MovieStore.Controllers
             return View();
         }
         [HttpPost]
-        public ActionResult SaveUser(ClientSignUp ad)
+        public ActionResult SaveUser(ClientSignUp client)
         {
             HttpPostedFileBase photo = Request.Files[0];
             if (photo.ContentLength > 0)
@@ -113,10 +113,10 @@ namespace MovieStore.Controllers
                 if (photoName == null) return new HttpStatusCodeResult(400, "The photo must be an image file");
                 photo.SaveAs(Server.MapPath("~/ProfilePics/" + photoName));
                 string path = "/ProfilePics/" + photoName;
-                ad.Profile_Pic = path;
+                client.Profile_Pic = path;
             }
-            ad.Password = PasswordHash.Of(ad.Password);
-            adR.save(ad);
+            client.Password = PasswordHash.Of(client.Password);
+            usR.save(client);
             return RedirectToAction("UserLogin");
         }
         

@@ -4,10 +4,10 @@ namespace myMovieStore.Models
 {
     public class UserRepository:IUserRepository
     {
-        public void save(ClientSignUp ad)
+        public void save(ClientSignUp client)
         {
             using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
-            dbRef.ClientSignUps.Add(ad);
+            dbRef.ClientSignUps.Add(client);
             dbRef.SaveChanges();
         }
         
@@ -15,6 +15,6 @@ namespace myMovieStore.Models
 
     public interface IUserRepository
     {
-         void save(ClientSignUp ad);
+         void save(ClientSignUp client);
     }
 }
