@@ -22,11 +22,8 @@ namespace MovieStore.Controllers
 
             viewModel vm = new viewModel();
 
-            List<StoreMovy> obj = dbRef.StoreMovies.Where(x => x.Released_Year <= 2015).ToList();
-            List<StoreMovy> obj2 = dbRef.StoreMovies.Where(x => x.Released_Year == 2015).ToList();
-
-            vm.LatestMovies = obj;
-            vm.upcoming = obj2;
+            vm.LatestMovies = dbRef.StoreMovies.Where(x => x.Released_Year <= 2015).ToList();
+            vm.upcoming = dbRef.StoreMovies.Where(x => x.Released_Year == 2015).ToList();
 
             return View(vm);
 
@@ -35,8 +32,6 @@ namespace MovieStore.Controllers
         [HttpPost]
         public ActionResult search(StoreMovy s)
         {
-            string N = s.MovieName;
-            using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
             return View();
         }
         [HttpPost]
@@ -50,9 +45,7 @@ namespace MovieStore.Controllers
         public ActionResult watchingMovie(int id)
         {
             using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
-            var movieWatching = new StoreMovy();
-
-            movieWatching = dbRef.StoreMovies.FirstOrDefault(x => x.Id == id);
+            var movieWatching = dbRef.StoreMovies.FirstOrDefault(x => x.Id == id);
             if (movieWatching == null) return HttpNotFound();
 
             return View(movieWatching);
@@ -64,11 +57,8 @@ namespace MovieStore.Controllers
             int year = int.Parse(Request["year"]);
             String category = Request["h"];
 
-            List<StoreMovy> obj = dbRef.StoreMovies.Where(x => x.Released_Year == year && x.Genre==category).ToList();
-            List<StoreMovy> obj2 = dbRef.StoreMovies.Where(x => x.Released_Year == 2015 && x.Genre==category).ToList();
-
-             vm.LatestMovies = obj;
-             vm.upcoming = obj2;
+            vm.LatestMovies = dbRef.StoreMovies.Where(x => x.Released_Year == year && x.Genre==category).ToList();
+            vm.upcoming = dbRef.StoreMovies.Where(x => x.Released_Year == 2015 && x.Genre==category).ToList();
 
              return View(vm);
         }
