@@ -50,8 +50,8 @@ namespace EAD_Proj1a.Controllers
             string imageName = UploadName.For(image, UploadName.Images);
             if (imageName == null) return new HttpStatusCodeResult(400, "The poster must be an image file");
             image.SaveAs(Server.MapPath("~/ImagesOfMovies/" + imageName));
-            string path2 = "/ImagesOfMovies/" + imageName;
-            m.image = path2;
+            string imagePath = "/ImagesOfMovies/" + imageName;
+            m.image = imagePath;
             mvR.saveMovie(m);
             return RedirectToAction("UploadMovie");
         }
