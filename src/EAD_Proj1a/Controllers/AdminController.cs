@@ -1,4 +1,5 @@
 using System.IO;
+using System.Net;
 using System.Web;
 using System.Web.Mvc;
 using myMovieStore.Models;
@@ -42,13 +43,13 @@ namespace EAD_Proj1a.Controllers
             if (Session["admin"] == null) return RedirectToAction("AdminLogIn_SignUp");
             HttpPostedFileBase file = Request.Files[0];
             string fileName = UploadName.For(file, UploadName.Videos);
-            if (fileName == null) return new HttpStatusCodeResult(400, "The movie must be a video file");
+            if (fileName == null) return new HttpStatusCodeResult(HttpStatusCode.BadRequest, "The movie must be a video file");
             string path = "/Movies/" + fileName;
             file.SaveAs(Server.MapPath("~/Movies/" + fileName));
             m.path = path;
             HttpPostedFileBase image = Request.Files[1];
             string imageName = UploadName.For(image, UploadName.Images);
-            if (imageName == null) return new HttpStatusCodeResult(400, "The poster must be an image file");
+            if (imageName == null) return new HttpStatusCodeResult(HttpStatusCode.BadRequest, "The poster must be an image file");
             image.SaveAs(Server.MapPath("~/ImagesOfMovies/" + imageName));
             string imagePath = "/ImagesOfMovies/" + imageName;
             m.image = imagePath;
@@ -89,7 +90,7 @@ namespace EAD_Proj1a.Controllers
         public ActionResult SaveAdmin(AdminSignUp ad)
         {
             using MovieStoreDBEntities3 dbRef = new MovieStoreDBEntities3();
-            if (Session["admin"] == null && dbRef.AdminSignUps.Any()) return new HttpStatusCodeResult(403, "Only an admin can add an admin");
+            if (Session["admin"] == null && dbRef.AdminSignUps.Any()) return new HttpStatusCodeResult(HttpStatusCode.Forbidden, "Only an admin can add an admin");
             ad.Password = PasswordHash.Of(ad.Password);
             adR.save(ad);
             return RedirectToAction("AdminLogIn_SignUp");

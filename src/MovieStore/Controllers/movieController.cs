@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
@@ -100,7 +101,7 @@ namespace MovieStore.Controllers
             if (photo.ContentLength > 0)
             {
                 string photoName = UploadName.For(photo, UploadName.Images);
-                if (photoName == null) return new HttpStatusCodeResult(400, "The photo must be an image file");
+                if (photoName == null) return new HttpStatusCodeResult(HttpStatusCode.BadRequest, "The photo must be an image file");
                 photo.SaveAs(Server.MapPath("~/ProfilePics/" + photoName));
                 string path = "/ProfilePics/" + photoName;
                 client.Profile_Pic = path;
